@@ -948,9 +948,9 @@ namespace DraraVik.Class
                 string strconexao;
 
                 if (configPorta.Environment == "P")
-                    strconexao = "Driver={" + strDriver + "};Server=producao.db.example;Database=appdb;Port=3306;UID=appuser;PWD=<PASSWORD>;";
+                    strconexao = "Driver={" + strDriver + "};Server=etiqueta-prod.example;Database=etiqueta;Port=3306;UID=<DB_USER>;PWD=<DB_PASSWORD>;";
                 else
-                    strconexao = "Driver={" + strDriver + "};Server=desenvolvimento.db.example;Database=appdbdev;Port=3306;UID=appuserdev;PWD=<PASSWORD>;";
+                    strconexao = "Driver={" + strDriver + "};Server=etiqueta-dev.example;Database=etiquetadev;Port=3306;UID=<DB_USER_DEV>;PWD=<DB_PASSWORD_DEV>;";
 
                 // The connection and command are not in using blocks; if ExecuteNonQuery throws,
                 // the connection is left open until it is collected.

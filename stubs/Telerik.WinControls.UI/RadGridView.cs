@@ -4,6 +4,7 @@
 // image drawn in the cell, CellEditorInitialized and CommandCellClick.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -287,7 +288,9 @@ namespace Telerik.WinControls.UI
             }
             set
             {
-                celula.Value = value == null || celula.ValueType == null ? value : Convert.ChangeType(value, celula.ValueType);
+                object item = celula.OwningRow.DataBoundItem;
+                PropertyDescriptor propriedade = item == null ? null : TypeDescriptor.GetProperties(item)[celula.OwningColumn.DataPropertyName];
+                celula.Value = value == null || propriedade == null ? value : Convert.ChangeType(value, propriedade.PropertyType);
                 if (grid.grade.CurrentCell == celula && grid.grade.IsCurrentCellInEditMode)
                     grid.grade.RefreshEdit();
             }
@@ -378,7 +381,6 @@ namespace Telerik.WinControls.UI
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             ((EditorSpin)DataGridView.EditingControl).EditingControlFormattedValue = initialFormattedValue;
         }
     }
