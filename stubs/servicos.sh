@@ -11,6 +11,8 @@ export DRARAVIK_PORTA="$DRARAVIK_RUN/ttyImpressora"
 export DRARAVIK_SERIAL_CAPTURA="$DRARAVIK_RUN/serial.prn"
 export DRARAVIK_SHIM="$DRARAVIK_RUN/ptyshim.so"
 export MONO_IOMAP=all
+# the program formats and reads order numbers and prices as Brazilian Portuguese
+export LANG=pt_BR.UTF-8
 mkdir -p "$DRARAVIK_SPOOL"
 
 # Stand-ins written in C
@@ -32,7 +34,8 @@ done
 grep -q "etiqueta-dev.example" /etc/hosts || echo "127.0.0.1 etiqueta-dev.example" >> /etc/hosts
 
 # Serial printer: what the program writes to $DRARAVIK_PORTA lands in $DRARAVIK_SERIAL_CAPTURA
-if [ ! -e "$DRARAVIK_PORTA" ]; then
+if ! pgrep -f "link=$DRARAVIK_PORTA" >/dev/null; then
+    rm -f "$DRARAVIK_PORTA"
     socat -u pty,raw,echo=0,link="$DRARAVIK_PORTA" OPEN:"$DRARAVIK_SERIAL_CAPTURA",creat,append </dev/null >/dev/null 2>&1 &
     for _ in $(seq 50); do [ -e "$DRARAVIK_PORTA" ] && break; sleep 0.1; done
     # keeps the pty open between jobs, so that the port closing does not end socat
