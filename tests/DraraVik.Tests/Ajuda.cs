@@ -202,7 +202,7 @@ namespace DraraVik.Tests
     {
         public static object Executar(string sql, params object[] valores)
         {
-            using (OdbcConnection conexao = new OdbcConnection("Driver={MariaDB Unicode};Server=localhost;Database=etiquetadev;UID=root;"))
+            using (OdbcConnection conexao = new OdbcConnection("Driver={MariaDB Unicode};Server=localhost;Socket=/run/mysqld/mysqld.sock;Database=etiquetadev;UID=root;"))
             {
                 conexao.Open();
                 OdbcCommand comando = new OdbcCommand(sql, conexao);
