@@ -43,18 +43,24 @@ namespace DraraVik.Tests
                 new XmlSerializer(typeof(ConfiguracaoBE)).Serialize(sw, config);
             Environment.CurrentDirectory = Pasta;
 
+            List<Form> anteriores = Formularios();
             vigia = new System.Threading.Timer(FecharMensagens, null, 50, 50);
             ui = new Thread(() => AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(frmEtiqueta).Assembly.FullName));
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
 
-            for (int i = 0; i < 200 && Tela == null && ui.IsAlive; i++)
+            // Load's last step shows the environment in the status bar
+            for (int i = 0; i < 200 && ui.IsAlive; i++)
             {
                 Thread.Sleep(50);
-                Tela = Formularios().OfType<frmEtiqueta>().FirstOrDefault(f => f.Visible);
+                frmEtiqueta tela = Formularios().OfType<frmEtiqueta>().FirstOrDefault(f => !anteriores.Contains(f));
+                if (tela != null && tela.IsHandleCreated && Campo<ToolStripStatusLabel>(tela, "sttAmbiente").Text == config.Environment)
+                {
+                    Tela = tela;
+                    Executar(() => { });
+                    break;
+                }
             }
-            if (Tela != null)
-                Executar(() => { });
         }
 
         public static ConfiguracaoBE Config()
@@ -91,7 +97,12 @@ namespace DraraVik.Tests
 
         public T Campo<T>(string nome)
         {
-            return (T)typeof(frmEtiqueta).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Tela);
+            return Campo<T>(Tela, nome);
+        }
+
+        private static T Campo<T>(frmEtiqueta tela, string nome)
+        {
+            return (T)typeof(frmEtiqueta).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
         }
 
         /// <summary>Calls one of frmEtiqueta's own methods or handlers on the UI thread.</summary>
