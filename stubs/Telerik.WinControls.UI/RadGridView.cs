@@ -84,14 +84,15 @@ namespace Telerik.WinControls.UI
             GridCellElement elemento = grade.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag as GridCellElement;
             if (elemento == null || elemento.Image == null) return;
 
-            e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+            bool selecionada = (e.State & DataGridViewElementStates.Selected) != 0;
+            e.PaintBackground(e.ClipBounds, selecionada);
             Rectangle area = e.CellBounds;
             Image imagem = elemento.Image;
             int altura = Math.Min(imagem.Height, area.Height - 2);
             int largura = imagem.Height == 0 ? 0 : imagem.Width * altura / imagem.Height;
             e.Graphics.DrawImage(imagem, area.X + 2, area.Y + (area.Height - altura) / 2, largura, altura);
             Rectangle areaTexto = new Rectangle(area.X + largura + 4, area.Y, Math.Max(0, area.Width - largura - 4), area.Height);
-            Color cor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+            Color cor = selecionada ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
             TextRenderer.DrawText(e.Graphics, elemento.Text, e.CellStyle.Font, areaTexto, cor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             e.Handled = true;
         }
@@ -379,6 +380,7 @@ namespace Telerik.WinControls.UI
             get { return typeof(EditorSpin); }
         }
 
+        // The base (text box) version is not called: Mono's version casts the editing control to a text box.
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             ((EditorSpin)DataGridView.EditingControl).EditingControlFormattedValue = initialFormattedValue;

@@ -74,6 +74,13 @@ namespace DraraVik.Tests
             };
         }
 
+        /// <summary>The Config.xml that the program wrote in its working folder.</summary>
+        public ConfiguracaoBE ConfigSalva()
+        {
+            using (StreamReader sr = new StreamReader(Path.Combine(Pasta, "Config.xml")))
+                return (ConfiguracaoBE)new XmlSerializer(typeof(ConfiguracaoBE)).Deserialize(sr);
+        }
+
         /// <summary>Whether the program's Main has returned.</summary>
         public bool Encerrado
         {

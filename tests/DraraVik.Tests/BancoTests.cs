@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using DraraVik.BE;
 using Xunit;
 
@@ -52,13 +50,9 @@ namespace DraraVik.Tests
                 Banco.VersaoOficial();
                 salvar("biro", "senha");
                 Assert.Equal("Configurações salvas com sucesso.", p.Mensagens.Last());
-                p.AbrirConfiguracao();
-                p.Executar(() => p.Campo<TabControl>("tabControl1").SelectedIndex = 0);
                 Assert.True(p.Executar(() => p.Campo<Button>("DataBase").Visible));
 
-                ConfiguracaoBE salvo;
-                using (StreamReader sr = new StreamReader(Path.Combine(p.Pasta, "Config.xml")))
-                    salvo = (ConfiguracaoBE)new XmlSerializer(typeof(ConfiguracaoBE)).Deserialize(sr);
+                ConfiguracaoBE salvo = p.ConfigSalva();
                 Assert.Equal("1", salvo.UtilizarBD);
                 Assert.Equal("BIRO", salvo.Usuario);
                 Assert.Equal("SENHA", salvo.Senha);

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using DraraVik.BE;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -215,9 +213,7 @@ namespace DraraVik.Tests
                 p.Clicar("btnSalvarConfiguracao");
                 Assert.Equal("Configurações salvas com sucesso.", p.Mensagens.Last());
 
-                ConfiguracaoBE salvo;
-                using (StreamReader sr = new StreamReader(Path.Combine(p.Pasta, "Config.xml")))
-                    salvo = (ConfiguracaoBE)new XmlSerializer(typeof(ConfiguracaoBE)).Deserialize(sr);
+                ConfiguracaoBE salvo = p.ConfigSalva();
                 Assert.Equal("ZPL", salvo.LinguagemImpressora);
                 Assert.Equal(2, salvo.ModeloImpressora);
                 Assert.Equal("E", salvo.VelocidadeZPL);
