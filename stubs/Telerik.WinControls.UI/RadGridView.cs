@@ -399,9 +399,14 @@ namespace Telerik.WinControls.UI
         public int EditingControlRowIndex { get; set; }
         public bool EditingControlValueChanged { get; set; }
 
+        // The typed text is parsed here: Mono's NumericUpDown may not have taken it into Value yet.
         public object EditingControlFormattedValue
         {
-            get { return Value.ToString(); }
+            get
+            {
+                ParseEditText();
+                return Value.ToString();
+            }
             set
             {
                 decimal valor;
@@ -435,7 +440,13 @@ namespace Telerik.WinControls.UI
             return EditingControlFormattedValue;
         }
 
-        public void PrepareEditingControlForEdit(bool selectAll) { }
+        // As the grid's own text editor does: it takes the keys, and the key that opened it replaces the value.
+        public void PrepareEditingControlForEdit(bool selectAll)
+        {
+            Focus();
+            if (selectAll)
+                Select(0, Text.Length);
+        }
 
         protected override void OnValueChanged(EventArgs e)
         {

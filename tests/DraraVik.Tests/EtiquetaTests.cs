@@ -98,7 +98,17 @@ namespace DraraVik.Tests
                 });
 
                 Assert.IsType<GridSpinEditor>(editor);
-                Assert.Equal("0", p.Campo<System.Collections.Generic.List<PedidoBE>>("listaPedido").Single(x => x.CodigoPedido == 1003).Quantidade);
+                Func<string> quantidade = () => p.Campo<System.Collections.Generic.List<PedidoBE>>("listaPedido").Single(x => x.CodigoPedido == 1003).Quantidade;
+                Assert.Equal("0", quantidade());
+
+                // typed into the open editor, then Enter
+                p.Executar(() =>
+                {
+                    p.Grade.EditingControl.Text = "7";
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(p.Grade, new object[] { Keys.Enter });
+                });
+                Assert.Equal("7", quantidade());
             }
         }
 
