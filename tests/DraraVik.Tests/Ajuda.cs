@@ -134,6 +134,12 @@ namespace DraraVik.Tests
             get { return (DataGridView)typeof(RadGridView).GetField("grade", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Campo<RadGridView>("grvEtiqueta")); }
         }
 
+        /// <summary>The order that the program holds under that number.</summary>
+        public PedidoBE Pedido(int codigo)
+        {
+            return Campo<List<PedidoBE>>("listaPedido").Single(x => x.CodigoPedido == codigo);
+        }
+
         public List<string> PedidosNaGrade()
         {
             return Executar(() => Grade.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["CodigoPedido"].Value)).ToList());

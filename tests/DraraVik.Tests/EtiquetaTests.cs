@@ -47,7 +47,7 @@ namespace DraraVik.Tests
                 Assert.Equal(new[] { "1003", "1002", "1001" }, p.PedidosNaGrade());
                 Assert.Equal("3", p.Executar(() => p.Campo<Label>("lblQuantidadeRegistros").Text));
                 Assert.Equal(new[] { "Arquivo carregado com sucesso." }, p.Mensagens);
-                PedidoBE pedido = p.Campo<System.Collections.Generic.List<PedidoBE>>("listaPedido").Single(x => x.CodigoPedido == 1001);
+                PedidoBE pedido = p.Pedido(1001);
                 Assert.Equal("Fabr X", pedido.Fabricante);
                 Assert.Equal("Vitrine", pedido.DescricaoAreaExposicao);
             }
@@ -98,8 +98,7 @@ namespace DraraVik.Tests
                 });
 
                 Assert.IsType<GridSpinEditor>(editor);
-                Func<string> quantidade = () => p.Campo<System.Collections.Generic.List<PedidoBE>>("listaPedido").Single(x => x.CodigoPedido == 1003).Quantidade;
-                Assert.Equal("0", quantidade());
+                Assert.Equal("0", p.Pedido(1003).Quantidade);
 
                 // typed into the open editor, then Enter
                 p.Executar(() =>
@@ -108,7 +107,7 @@ namespace DraraVik.Tests
                     typeof(DataGridView).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Invoke(p.Grade, new object[] { Keys.Enter });
                 });
-                Assert.Equal("7", quantidade());
+                Assert.Equal("7", p.Pedido(1003).Quantidade);
             }
         }
 
