@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Data.Odbc;
 using System.Drawing;
@@ -77,7 +78,7 @@ namespace DraraVik
                         return;
                     }
 
-                    imprimirEtiqueta(gridCell.RowInfo.Cells["CodigoPedido"].Value.ToString());
+                    imprimirEtiqueta((PedidoBE)gridCell.RowInfo.DataBoundItem);
                 }
             }
             catch (Exception ex)
@@ -324,8 +325,8 @@ namespace DraraVik
         {
             if (txtNumeroPedido.Text != string.Empty)
             {
-                string valor = Convert.ToString(txtNumeroPedido.Text).Replace(".", "");
-                txtNumeroPedido.Text = string.Format("{0:n0}", Convert.ToInt64(valor));
+                string valor = new string(txtNumeroPedido.Text.Where(Char.IsDigit).ToArray());
+                txtNumeroPedido.Text = valor == string.Empty ? string.Empty : string.Format("{0:n0}", Convert.ToInt64(valor));
 
                 txtNumeroPedido.SelectionStart = txtNumeroPedido.Text.Length + 1;
             }
@@ -495,10 +496,8 @@ namespace DraraVik
             try
             {
                 XmlSerializer xml = new XmlSerializer(typeof(ConfiguracaoBE));
-                TextReader tr = new StreamReader("Config.xml");
-
-                mConfig = (ConfiguracaoBE)xml.Deserialize(tr);
-                tr.Close();
+                using (TextReader tr = new StreamReader("Config.xml"))
+                    mConfig = (ConfiguracaoBE)xml.Deserialize(tr);
 
                 cmbPorta.SelectedValue = mConfig.TipoPorta;
                 txtPorta.Text = mConfig.PortaImpressora;
@@ -812,14 +811,11 @@ namespace DraraVik
         /// <summary>
         /// Método para imprimir na impressora escolhida.
         /// </summary>
-        /// <param name="CodigoPedido"></param>
-        private void imprimirEtiqueta(string CodigoPedido)
+        /// <param name="pedido"></param>
+        private void imprimirEtiqueta(PedidoBE pedido)
         {
             try
             {                
-                PedidoBE pedido = new PedidoBE();
-                pedido = listaPedido.FirstOrDefault(p => p.CodigoPedido == Convert.ToInt32(CodigoPedido));
-
                 claEtiqueta objEtiqueta = new claEtiqueta();
 
                 if (mConfig.LinguagemImpressora == "DPL")
@@ -892,7 +888,7 @@ namespace DraraVik
         {
             try
             {
-                if (mConfig.TipoPorta == "SERIAL" && txtPorta.Text.Trim() == string.Empty)
+                if (cmbPorta.SelectedValue.Equals("SERIAL") && txtPorta.Text.Trim() == string.Empty)
                 {
                     MessageBox.Show("Informe a porta de conexão.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
@@ -1014,11 +1010,8 @@ namespace DraraVik
                 }
 
                 XmlSerializer xml = new XmlSerializer(typeof(ConfiguracaoBE));
-                StreamWriter sw = new StreamWriter("Config.xml");
-
-                xml.Serialize(sw, config);
-
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter("Config.xml"))
+                    xml.Serialize(sw, config);
 
                 mConfig = config;
 
@@ -1110,17 +1103,18 @@ namespace DraraVik
         private bool ValidaVersao()
         {  
             bool retorno = false;
+            OdbcConnection conexao = null;
 
             try
             {
                 string strConn;
 
                 if (mConfig.Environment == "P")
-                    strConn = "Driver={" + txtDriver.Text + "};Server=etiqueta-prod.example;Database=etiqueta;Port=3306;UID=<DB_USER>;PWD=<DB_PASSWORD>;";
+                    strConn = "Driver={" + txtDriver.Text + "};" + ConfigurationManager.ConnectionStrings["EtiquetaProducao"].ConnectionString;
                 else
-                    strConn = "Driver={" + txtDriver.Text + "};Server=etiqueta-dev.example;Database=etiquetadev;Port=3306;UID=<DB_USER_DEV>;PWD=<DB_PASSWORD_DEV>;";
+                    strConn = "Driver={" + txtDriver.Text + "};" + ConfigurationManager.ConnectionStrings["EtiquetaDesenvolvimento"].ConnectionString;
 
-                OdbcConnection conexao = new OdbcConnection(strConn);
+                conexao = new OdbcConnection(strConn);
                 conexao.Open();
 
                 OdbcCommand consulta = new OdbcCommand("CALL SP_BUSCARVERSAO(?)", conexao);
@@ -1154,6 +1148,7 @@ namespace DraraVik
             }
             finally 
             {
+                if (conexao != null) conexao.Dispose();
                 Cursor.Current = Cursors.Default;
             }
 
@@ -1165,6 +1160,8 @@ namespace DraraVik
         /// </summary>
         private void processarBancodeDados()
         {
+            OdbcConnection conexao = null;
+
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -1173,11 +1170,11 @@ namespace DraraVik
                 string strConn;
 
                 if (mConfig.Environment == "P")
-                    strConn = "Driver={" + txtDriver.Text + "};Server=etiqueta-prod.example;Database=etiqueta;Port=3306;UID=<DB_USER>;PWD=<DB_PASSWORD>;";
+                    strConn = "Driver={" + txtDriver.Text + "};" + ConfigurationManager.ConnectionStrings["EtiquetaProducao"].ConnectionString;
                 else
-                    strConn = "Driver={" + txtDriver.Text + "};Server=etiqueta-dev.example;Database=etiquetadev;Port=3306;UID=<DB_USER_DEV>;PWD=<DB_PASSWORD_DEV>;";
+                    strConn = "Driver={" + txtDriver.Text + "};" + ConfigurationManager.ConnectionStrings["EtiquetaDesenvolvimento"].ConnectionString;
                 
-                OdbcConnection conexao = new OdbcConnection(strConn);
+                conexao = new OdbcConnection(strConn);
                 conexao.Open();
 
                 OdbcCommand consulta = new OdbcCommand("CALL SP_BUSCARETIQUETA_D(?, ?, ?)", conexao);
@@ -1247,6 +1244,7 @@ namespace DraraVik
             }
             finally 
             {
+                if (conexao != null) conexao.Dispose();
                 Cursor.Current = Cursors.Default;
             }
 
@@ -1259,6 +1257,7 @@ namespace DraraVik
         private UsuarioBE ValidaUsuarioDB()
         {
             UsuarioBE usuario = new UsuarioBE();
+            OdbcConnection conexao = null;
 
             try
             {
@@ -1267,11 +1266,11 @@ namespace DraraVik
                 string strConn;
 
                 if (mConfig.Environment == "P")
-                    strConn = "Driver={" + txtDriver.Text + "};Server=etiqueta-prod.example;Database=etiqueta;Port=3306;UID=<DB_USER>;PWD=<DB_PASSWORD>;";
+                    strConn = "Driver={" + txtDriver.Text + "};" + ConfigurationManager.ConnectionStrings["EtiquetaProducao"].ConnectionString;
                 else
-                    strConn = "Driver={" + txtDriver.Text + "};Server=etiqueta-dev.example;Database=etiquetadev;Port=3306;UID=<DB_USER_DEV>;PWD=<DB_PASSWORD_DEV>;";
+                    strConn = "Driver={" + txtDriver.Text + "};" + ConfigurationManager.ConnectionStrings["EtiquetaDesenvolvimento"].ConnectionString;
 
-                OdbcConnection conexao = new OdbcConnection(strConn);
+                conexao = new OdbcConnection(strConn);
                 conexao.Open();
 
                 OdbcCommand consulta = new OdbcCommand("CALL SP_VALIDAUSUARIO(?,?)", conexao);
@@ -1312,6 +1311,7 @@ namespace DraraVik
             }
             finally
             {
+                if (conexao != null) conexao.Dispose();
                 Cursor.Current = Cursors.Default;
             }
 

@@ -1,5 +1,6 @@
 using DraraVik.BE;
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.Odbc;
 using System.IO.Ports;
@@ -131,39 +132,40 @@ namespace DraraVik.Class
                 // spooler by printer name.
                 if (configPorta.TipoPorta == "SERIAL")
                 {
-                    // A new port is opened and closed for every print job; it is not wrapped in
-                    // using, so if Open or Write throws the port object is left for the catch
-                    // below without a Close call.
-                    SerialPort sp = new SerialPort();
-                    sp.PortName = configPorta.PortaImpressora;
-                    sp.BaudRate = configPorta.BitsPorSegundo;
-                    // Paridade, BitsParada and ControleFluxo are numeric codes; a code outside the
-                    // handled values leaves the SerialPort default for that setting in place.
-                    if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
-                    if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
-                    if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
-                    if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
-                    if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
+                    // A new port is opened and closed for every print job; the using block closes
+                    // it also when Open or Write throws.
+                    using (SerialPort sp = new SerialPort())
+                    {
+                        sp.PortName = configPorta.PortaImpressora;
+                        sp.BaudRate = configPorta.BitsPorSegundo;
+                        // Paridade, BitsParada and ControleFluxo are numeric codes; a code outside the
+                        // handled values leaves the SerialPort default for that setting in place.
+                        if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
+                        if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
+                        if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
+                        if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
+                        if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
 
-                    sp.DataBits = configPorta.BitsDados;
+                        sp.DataBits = configPorta.BitsDados;
 
-                    if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
-                    if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
-                    if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
+                        if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
+                        if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
+                        if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
 
-                    if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
-                    if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
-                    if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
+                        if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
+                        if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
+                        if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
-                    // WriteTimeout is in milliseconds, so a write that cannot finish within 3.6
-                    // seconds throws TimeoutException.
-                    sp.WriteTimeout = 3600;
-                    sp.Open();
+                        // WriteTimeout is in milliseconds, so a write that cannot finish within 3.6
+                        // seconds throws TimeoutException.
+                        sp.WriteTimeout = 3600;
+                        sp.Open();
 
-                    // SerialPort.Write(string) encodes with the port's Encoding, ASCII by default,
-                    // so accented characters in product fields are sent as '?'.
-                    sp.Write(sbZPL.ToString());
-                    sp.Close();
+                        // SerialPort.Write(string) encodes with the port's Encoding, ASCII by default,
+                        // so accented characters in product fields are sent as '?'.
+                        sp.Write(sbZPL.ToString());
+                        sp.Close();
+                    }
                 }
                 else
                     RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
@@ -251,30 +253,32 @@ namespace DraraVik.Class
 
                 if (configPorta.TipoPorta == "SERIAL")
                 {
-                    SerialPort sp = new SerialPort();
-                    sp.PortName = configPorta.PortaImpressora;
-                    sp.BaudRate = configPorta.BitsPorSegundo;
-                    if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
-                    if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
-                    if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
-                    if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
-                    if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
+                    using (SerialPort sp = new SerialPort())
+                    {
+                        sp.PortName = configPorta.PortaImpressora;
+                        sp.BaudRate = configPorta.BitsPorSegundo;
+                        if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
+                        if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
+                        if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
+                        if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
+                        if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
 
-                    sp.DataBits = configPorta.BitsDados;
+                        sp.DataBits = configPorta.BitsDados;
 
-                    if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
-                    if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
-                    if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
+                        if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
+                        if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
+                        if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
 
-                    if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
-                    if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
-                    if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
+                        if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
+                        if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
+                        if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
-                    sp.WriteTimeout = 3600;
-                    sp.Open();
+                        sp.WriteTimeout = 3600;
+                        sp.Open();
 
-                    sp.Write(sbZPL.ToString());
-                    sp.Close();
+                        sp.Write(sbZPL.ToString());
+                        sp.Close();
+                    }
                 }
                 else
                     RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
@@ -430,30 +434,32 @@ namespace DraraVik.Class
                 // anything else means the spooler.
                 if (configPorta.TipoPorta == "SERIAL")
                 {
-                    SerialPort sp = new SerialPort();
-                    sp.PortName = configPorta.PortaImpressora;
-                    sp.BaudRate = configPorta.BitsPorSegundo;
-                    if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
-                    if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
-                    if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
-                    if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
-                    if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
+                    using (SerialPort sp = new SerialPort())
+                    {
+                        sp.PortName = configPorta.PortaImpressora;
+                        sp.BaudRate = configPorta.BitsPorSegundo;
+                        if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
+                        if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
+                        if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
+                        if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
+                        if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
 
-                    sp.DataBits = configPorta.BitsDados;
+                        sp.DataBits = configPorta.BitsDados;
 
-                    if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
-                    if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
-                    if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
+                        if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
+                        if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
+                        if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
 
-                    if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
-                    if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
-                    if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
+                        if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
+                        if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
+                        if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
-                    sp.WriteTimeout = 3600;
-                    sp.Open();
+                        sp.WriteTimeout = 3600;
+                        sp.Open();
 
-                    sp.Write(sbZPL.ToString());
-                    sp.Close();
+                        sp.Write(sbZPL.ToString());
+                        sp.Close();
+                    }
                 }
                 else
                     RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
@@ -554,30 +560,32 @@ namespace DraraVik.Class
                 // Same transport choice and serial settings as the DPL methods.
                 if (configPorta.TipoPorta == "SERIAL")
                 {
-                    SerialPort sp = new SerialPort();
-                    sp.PortName = configPorta.PortaImpressora;
-                    sp.BaudRate = configPorta.BitsPorSegundo;
-                    if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
-                    if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
-                    if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
-                    if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
-                    if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
+                    using (SerialPort sp = new SerialPort())
+                    {
+                        sp.PortName = configPorta.PortaImpressora;
+                        sp.BaudRate = configPorta.BitsPorSegundo;
+                        if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
+                        if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
+                        if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
+                        if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
+                        if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
 
-                    sp.DataBits = configPorta.BitsDados;
+                        sp.DataBits = configPorta.BitsDados;
 
-                    if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
-                    if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
-                    if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
+                        if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
+                        if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
+                        if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
 
-                    if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
-                    if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
-                    if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
+                        if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
+                        if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
+                        if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
-                    sp.WriteTimeout = 3600;
-                    sp.Open();
+                        sp.WriteTimeout = 3600;
+                        sp.Open();
 
-                    sp.Write(sbZPL.ToString());
-                    sp.Close();
+                        sp.Write(sbZPL.ToString());
+                        sp.Close();
+                    }
                 }
                 else
                     RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
@@ -667,30 +675,32 @@ namespace DraraVik.Class
 
                 if (configPorta.TipoPorta == "SERIAL")
                 {
-                    SerialPort sp = new SerialPort();
-                    sp.PortName = configPorta.PortaImpressora;
-                    sp.BaudRate = configPorta.BitsPorSegundo;
-                    if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
-                    if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
-                    if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
-                    if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
-                    if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
+                    using (SerialPort sp = new SerialPort())
+                    {
+                        sp.PortName = configPorta.PortaImpressora;
+                        sp.BaudRate = configPorta.BitsPorSegundo;
+                        if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
+                        if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
+                        if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
+                        if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
+                        if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
 
-                    sp.DataBits = configPorta.BitsDados;
+                        sp.DataBits = configPorta.BitsDados;
 
-                    if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
-                    if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
-                    if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
+                        if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
+                        if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
+                        if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
 
-                    if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
-                    if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
-                    if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
+                        if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
+                        if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
+                        if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
-                    sp.WriteTimeout = 3600;
-                    sp.Open();
+                        sp.WriteTimeout = 3600;
+                        sp.Open();
 
-                    sp.Write(sbZPL.ToString());
-                    sp.Close();
+                        sp.Write(sbZPL.ToString());
+                        sp.Close();
+                    }
                 }
                 else
                     RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
@@ -825,10 +835,11 @@ namespace DraraVik.Class
                     {
                         if (Convert.ToDecimal(impressaoEtiqueta.PrecoVenda.Replace(",", ".")) > 0)
                         {
-                            // The price is split on its comma into whole and decimal parts:
-                            // "12,50" gives "12" and "50". A price with no comma passes the parse
-                            // check but leaves lista with one element, so lista[1] throws.
-                            string[] lista = impressaoEtiqueta.PrecoVenda.ToString().Split(',');
+                            // The price is split on its last comma or dot into whole and decimal
+                            // parts: "12,50" and "12.50" give "12" and "50"; a whole price "12"
+                            // gives "12" and "00".
+                            int separador = impressaoEtiqueta.PrecoVenda.LastIndexOfAny(new char[] { ',', '.' });
+                            string[] lista = separador < 0 ? new string[] { impressaoEtiqueta.PrecoVenda, "00" } : new string[] { impressaoEtiqueta.PrecoVenda.Substring(0, separador), impressaoEtiqueta.PrecoVenda.Substring(separador + 1) };
 
                             // The whole part is right-aligned in a 150-dot block so the comma at x
                             // 245 stays in place whatever the number of digits.
@@ -883,30 +894,32 @@ namespace DraraVik.Class
                 // Same transport choice and serial settings as the other methods.
                 if (configPorta.TipoPorta == "SERIAL")
                 {
-                    SerialPort sp = new SerialPort();
-                    sp.PortName = configPorta.PortaImpressora;
-                    sp.BaudRate = configPorta.BitsPorSegundo;
-                    if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
-                    if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
-                    if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
-                    if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
-                    if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
+                    using (SerialPort sp = new SerialPort())
+                    {
+                        sp.PortName = configPorta.PortaImpressora;
+                        sp.BaudRate = configPorta.BitsPorSegundo;
+                        if (configPorta.Paridade == 0) sp.Parity = System.IO.Ports.Parity.None;
+                        if (configPorta.Paridade == 1) sp.Parity = System.IO.Ports.Parity.Odd;
+                        if (configPorta.Paridade == 2) sp.Parity = System.IO.Ports.Parity.Even;
+                        if (configPorta.Paridade == 3) sp.Parity = System.IO.Ports.Parity.Mark;
+                        if (configPorta.Paridade == 4) sp.Parity = System.IO.Ports.Parity.Space;
 
-                    sp.DataBits = configPorta.BitsDados;
+                        sp.DataBits = configPorta.BitsDados;
 
-                    if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
-                    if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
-                    if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
+                        if (configPorta.BitsParada == 1) sp.StopBits = StopBits.One;
+                        if (configPorta.BitsParada == 2) sp.StopBits = StopBits.Two;
+                        if (configPorta.BitsParada == 3) sp.StopBits = StopBits.OnePointFive;
 
-                    if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
-                    if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
-                    if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
+                        if (configPorta.ControleFluxo == 0) sp.Handshake = System.IO.Ports.Handshake.None;
+                        if (configPorta.ControleFluxo == 1) sp.Handshake = System.IO.Ports.Handshake.XOnXOff;
+                        if (configPorta.ControleFluxo == 2) sp.Handshake = System.IO.Ports.Handshake.RequestToSend;
 
-                    sp.WriteTimeout = 3600;
-                    sp.Open();
+                        sp.WriteTimeout = 3600;
+                        sp.Open();
 
-                    sp.Write(sbZPL.ToString());
-                    sp.Close();
+                        sp.Write(sbZPL.ToString());
+                        sp.Close();
+                    }
                 }
                 else
                     RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
@@ -939,7 +952,7 @@ namespace DraraVik.Class
         /// <summary>
         /// Records the printed label and quantity through a stored procedure. The database is
         /// chosen by Environment: exactly "P" selects production and any other value selects
-        /// development.
+        /// development; their connection strings are in the program's .config file.
         /// </summary>
         public void AtualizaEtiquetaImpressa(PedidoBE impressaoEtiqueta, string strDriver, ConfiguracaoBE configPorta)
         {
@@ -948,31 +961,31 @@ namespace DraraVik.Class
                 string strconexao;
 
                 if (configPorta.Environment == "P")
-                    strconexao = "Driver={" + strDriver + "};Server=etiqueta-prod.example;Database=etiqueta;Port=3306;UID=<DB_USER>;PWD=<DB_PASSWORD>;";
+                    strconexao = "Driver={" + strDriver + "};" + ConfigurationManager.ConnectionStrings["EtiquetaProducao"].ConnectionString;
                 else
-                    strconexao = "Driver={" + strDriver + "};Server=etiqueta-dev.example;Database=etiquetadev;Port=3306;UID=<DB_USER_DEV>;PWD=<DB_PASSWORD_DEV>;";
+                    strconexao = "Driver={" + strDriver + "};" + ConfigurationManager.ConnectionStrings["EtiquetaDesenvolvimento"].ConnectionString;
 
-                // The connection and command are not in using blocks; if ExecuteNonQuery throws,
-                // the connection is left open until it is collected.
-                OdbcConnection strcon = new OdbcConnection(strconexao);
+                // The using block closes the connection also when ExecuteNonQuery throws.
+                using (OdbcConnection strcon = new OdbcConnection(strconexao))
+                {
+                    strcon.Open();
 
-                strcon.Open();
+                    // ODBC uses positional ? markers, so parameters bind in the order they are added
+                    // below and their names are ignored; keep that order matched to the procedure.
+                    OdbcCommand auxCmd = new OdbcCommand("CALL SP_MARCARETIQUETAIMPRESSA_B(?,?,?)", strcon);
+                    auxCmd.CommandType = CommandType.StoredProcedure;
+                    // CommandTimeout is in seconds.
+                    auxCmd.CommandTimeout = 60;
 
-                // ODBC uses positional ? markers, so parameters bind in the order they are added
-                // below and their names are ignored; keep that order matched to the procedure.
-                OdbcCommand auxCmd = new OdbcCommand("CALL SP_MARCARETIQUETAIMPRESSA_B(?,?,?)", strcon);
-                auxCmd.CommandType = CommandType.StoredProcedure;
-                // CommandTimeout is in seconds.
-                auxCmd.CommandTimeout = 60;
+                    auxCmd.Parameters.AddWithValue("@V_IDETIQUETA", impressaoEtiqueta.IdEtiqueta);
+                    auxCmd.Parameters.AddWithValue("@V_QTIMPRESSAO", impressaoEtiqueta.Quantidade);
+                    auxCmd.Parameters.AddWithValue("@V_USUARIOETQ", configPorta.Usuario);
 
-                auxCmd.Parameters.AddWithValue("@V_IDETIQUETA", impressaoEtiqueta.IdEtiqueta);
-                auxCmd.Parameters.AddWithValue("@V_QTIMPRESSAO", impressaoEtiqueta.Quantidade);
-                auxCmd.Parameters.AddWithValue("@V_USUARIOETQ", configPorta.Usuario);
+                    auxCmd.ExecuteNonQuery();
 
-                auxCmd.ExecuteNonQuery();
-
-                strcon.Close();
-                auxCmd.Dispose();
+                    strcon.Close();
+                    auxCmd.Dispose();
+                }
             }
             catch (OdbcException ex)
             {

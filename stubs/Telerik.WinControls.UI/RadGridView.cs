@@ -244,6 +244,11 @@ namespace Telerik.WinControls.UI
         {
             get { return new GridViewCellInfoCollection(grid, linha); }
         }
+
+        public object DataBoundItem
+        {
+            get { return linha.DataBoundItem; }
+        }
     }
 
     public class GridViewCellInfoCollection

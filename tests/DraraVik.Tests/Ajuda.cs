@@ -145,12 +145,13 @@ namespace DraraVik.Tests
             return Executar(() => Grade.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["CodigoPedido"].Value)).ToList());
         }
 
-        /// <summary>Clicks the "Impressão" command cell of the row of that order, as the user does.</summary>
-        public void ClicarImprimir(int pedido)
+        /// <summary>Clicks the "Impressão" command cell of the row of that order (and product, when given), as the user does.</summary>
+        public void ClicarImprimir(int pedido, string produto = null)
         {
             Executar(() =>
             {
-                DataGridViewRow linha = Grade.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells["CodigoPedido"].Value) == pedido);
+                DataGridViewRow linha = Grade.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells["CodigoPedido"].Value) == pedido
+                    && (produto == null || Convert.ToString(r.Cells["CodigoProduto"].Value) == produto));
                 typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(Grade, new object[] { new DataGridViewCellEventArgs((int)enumGridEtiqueta.Impressao, linha.Index) });
             });

@@ -138,7 +138,8 @@ namespace DraraVik.Tests
             config.TipoPorta = "SERIAL";
             using (Programa p = new Programa(config))
             {
-                p.CarregarArquivo(Programa.Pedidos);
+                p.CarregarArquivo(Programa.Pedidos +
+                    "\"1001\",\"P126\",\"BERMUDA\",\"49,90\",\"3\",\"TAG P\",\"Masculino\",\"12\",\"12/2026\",\"REF-004\",\"\",\"\",\"45678901\",\"\",\"Bermudas\",\"Fabr X\",\"AZUL\",\"M\",\"50\",\"\"\n");
                 ImpressoraSerial impressora = new ImpressoraSerial();
 
                 p.ClicarImprimir(1001);
@@ -147,6 +148,11 @@ namespace DraraVik.Tests
                 Assert.StartsWith("\u0002f270\r", recebido);
                 Assert.Contains("191100101000012CAMISA POLO\r", recebido);
                 Assert.Contains("Q0002\r", recebido);
+
+                // the clicked row's product, not the first one of its order
+                impressora = new ImpressoraSerial();
+                p.ClicarImprimir(1001, "P126");
+                Assert.Contains("191100101000012BERMUDA\r", impressora.Recebido("E"));
             }
         }
 

@@ -68,6 +68,21 @@ namespace DraraVik.Tests
             Assert.DoesNotContain("R$", Imprimir("ImprimirEtiquetaTagGZPL", pedido, Usb("ZPL", 1)));
         }
 
+        [Fact]
+        public void Layout_TagGZplModelo1SeparaPrecoInteiroOuComPonto()
+        {
+            PedidoBE pedido = Pedido("3");
+            pedido.PrecoVenda = "60";
+            string impresso = Imprimir("ImprimirEtiquetaTagGZPL", pedido, Usb("ZPL", 1));
+            Assert.Contains("^FO115,268^FB150,1,0,R,0^AGN,60,40^FD60^FS", impresso);
+            Assert.Contains("^FO274,268^AGN,60,10^FD00^FS", impresso);
+
+            pedido.PrecoVenda = "12.50";
+            impresso = Imprimir("ImprimirEtiquetaTagGZPL", pedido, Usb("ZPL", 1));
+            Assert.Contains("^FO115,268^FB150,1,0,R,0^AGN,60,40^FD12^FS", impresso);
+            Assert.Contains("^FO274,268^AGN,60,10^FD50^FS", impresso);
+        }
+
         #endregion
 
         #region "Erros"
