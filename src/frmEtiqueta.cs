@@ -18,7 +18,7 @@ namespace DraraVik
 {
     public partial class frmEtiqueta : Form
     {
-        #region "Variavedis de Escopo"
+        #region "Variáveis de Escopo"
 
         List<PedidoBE> listaPedido = new List<PedidoBE>();
         ConfiguracaoBE mConfig = new ConfiguracaoBE();
@@ -63,7 +63,7 @@ namespace DraraVik
                 GridCellElement gridCell = sender as GridCellElement;
 
                 //Command Click...
-                if (gridCell.ColumnIndex == Convert.ToInt32(enumGridEtiqueta.Impressao))
+                if (gridCell.ColumnIndex == (int)enumGridEtiqueta.Impressao)
                 {
                     if (mConfig.LinguagemImpressora == "ZPL" && (mConfig.ModeloImpressora == 0))
                     {
@@ -98,23 +98,23 @@ namespace DraraVik
             try
             {
                 //Tratamento para exibir na coluna Tipo com apenas imagens
-                if (e.ColumnIndex == Convert.ToInt32(enumGridEtiqueta.Tipo))
+                if (e.ColumnIndex == (int)enumGridEtiqueta.Tipo)
                 {
-                    if (e.CellElement.RowInfo.Cells[(int)Convert.ToInt16(enumGridEtiqueta.Tipo)].Value.ToString().ToUpper() == "TAG G")
+                    if (e.CellElement.RowInfo.Cells[(int)enumGridEtiqueta.Tipo].Value.ToString().ToUpper() == "TAG G")
                     {
                         e.CellElement.Text = "Tag G";
                         e.CellElement.Image = DraraVik.Properties.Resources.TagG;
                         e.CellElement.TextImageRelation = TextImageRelation.ImageBeforeText;
                         e.CellElement.ImageAlignment = ContentAlignment.MiddleLeft;
                     }
-                    else if (e.CellElement.RowInfo.Cells[(int)Convert.ToInt16(enumGridEtiqueta.Tipo)].Value.ToString().ToUpper() == "TAG P")
+                    else if (e.CellElement.RowInfo.Cells[(int)enumGridEtiqueta.Tipo].Value.ToString().ToUpper() == "TAG P")
                     {
                         e.CellElement.Text = "Tag P";
                         e.CellElement.Image = DraraVik.Properties.Resources.TagP;
                         e.CellElement.TextImageRelation = TextImageRelation.ImageBeforeText;
                         e.CellElement.ImageAlignment = ContentAlignment.MiddleLeft;
                     }
-                    else if (e.CellElement.RowInfo.Cells[(int)Convert.ToInt16(enumGridEtiqueta.Tipo)].Value.ToString().ToUpper() == "ADESIVA")
+                    else if (e.CellElement.RowInfo.Cells[(int)enumGridEtiqueta.Tipo].Value.ToString().ToUpper() == "ADESIVA")
                     {
                         e.CellElement.Text = "Adesiva";
                         e.CellElement.Image = DraraVik.Properties.Resources.etiquetaadesiva;
@@ -139,7 +139,7 @@ namespace DraraVik
         {
             try
             {
-                if (e.ColumnIndex == Convert.ToInt32(enumGridEtiqueta.Quantidade))
+                if (e.ColumnIndex == (int)enumGridEtiqueta.Quantidade)
                 {
                     GridSpinEditor editor = this.grvEtiqueta.ActiveEditor as GridSpinEditor;
                     editor.EditorElement.InterceptArrowKeys = false;
@@ -355,8 +355,7 @@ namespace DraraVik
         {
             try
             {
-                List<ImpressoraBE> lista = new List<ImpressoraBE>();
-                lista = ConfiguracaoBO.PreencheListaImpressora();
+                List<ImpressoraBE> lista = ConfiguracaoBO.PreencheListaImpressora();
 
                 cmbImpressora.DataSource = lista;
                 cmbImpressora.DisplayMember = "Modelo";
@@ -376,8 +375,7 @@ namespace DraraVik
         {
             try
             {
-                List<BitsPorSegundoBE> lista = new List<BitsPorSegundoBE>();
-                lista = ConfiguracaoBO.PreencheListaBitsPorSegundo();
+                List<BitsPorSegundoBE> lista = ConfiguracaoBO.PreencheListaBitsPorSegundo();
 
                 cmbBitsSegundo.DataSource = (from p in lista
                                              orderby p.Valor
@@ -399,8 +397,7 @@ namespace DraraVik
         {
             try
             {
-                List<BitsDadosBE> lista = new List<BitsDadosBE>();
-                lista = ConfiguracaoBO.PreencheListaBitsDados();
+                List<BitsDadosBE> lista = ConfiguracaoBO.PreencheListaBitsDados();
 
                 cmbBitsDados.DataSource = (from p in lista
                                            orderby p.Valor
@@ -422,8 +419,7 @@ namespace DraraVik
         {
             try
             {
-                List<ParidadeBE> lista = new List<ParidadeBE>();
-                lista = ConfiguracaoBO.PreencheListaParidade();
+                List<ParidadeBE> lista = ConfiguracaoBO.PreencheListaParidade();
 
                 cmbParidade.DataSource = (from p in lista
                                           orderby p.Valor
@@ -445,8 +441,7 @@ namespace DraraVik
         {
             try
             {
-                List<BitsParadaBE> lista = new List<BitsParadaBE>();
-                lista = ConfiguracaoBO.PreencheListaBitsParada();
+                List<BitsParadaBE> lista = ConfiguracaoBO.PreencheListaBitsParada();
 
                 cmbBitsParada.DataSource = (from p in lista
                                             orderby p.Valor
@@ -468,8 +463,7 @@ namespace DraraVik
         {
             try
             {
-                List<ControlefluxoBE> lista = new List<ControlefluxoBE>();
-                lista = ConfiguracaoBO.PreencheListaControleFluxo();
+                List<ControlefluxoBE> lista = ConfiguracaoBO.PreencheListaControleFluxo();
 
                 cmbControleFluxo.DataSource = (from p in lista
                                                orderby p.Valor
@@ -576,7 +570,7 @@ namespace DraraVik
         {
             try
             {
-                List<VelocidadeBE> lista = new List<VelocidadeBE>();
+                List<VelocidadeBE> lista;
                                 
                 if (modelo == "DPL")
                 {
@@ -611,9 +605,7 @@ namespace DraraVik
         /// </summary>
         private void carregarImpressoraTemperatura()
         {
-            List<TemperaturaBE> lista = new List<TemperaturaBE>();
-            
-            lista = ConfiguracaoBO.PreencheTemperaturaDPL();
+            List<TemperaturaBE> lista = ConfiguracaoBO.PreencheTemperaturaDPL();
 
             cmbTemperatura.DataSource = (from p in lista
                                          orderby p.Temperatura 
@@ -628,9 +620,7 @@ namespace DraraVik
         /// </summary>        
         private void carregarModeloImpressora()
         {
-            List<ModeloImpressoraBE> lista = new List<ModeloImpressoraBE>();
-            
-            lista = ConfiguracaoBO.PreencheModeloImpressora();
+            List<ModeloImpressoraBE> lista = ConfiguracaoBO.PreencheModeloImpressora();
 
             cmbModelo.DataSource = (from p in lista
                                     orderby p.Valor
@@ -648,8 +638,7 @@ namespace DraraVik
         {
             try
             {
-                List<TipoPortaBE> lista = new List<TipoPortaBE>();
-                lista = ConfiguracaoBO.PreencheTipoPorta();
+                List<TipoPortaBE> lista = ConfiguracaoBO.PreencheTipoPorta();
 
                 cmbPorta.DataSource = (from p in lista
                                        orderby p.Valor
@@ -704,7 +693,7 @@ namespace DraraVik
                     {
                         item = new PedidoBE();
                         valores = linha.Split(new string[] { "\"," }, StringSplitOptions.None);
-                        if(valores.ToArray().Count() != 20)
+                        if(valores.Length != 20)
                         {
                             frmAvisoVersaoSistema frmVersao = new frmAvisoVersaoSistema();
                             frmVersao.Show();
@@ -786,16 +775,13 @@ namespace DraraVik
                 dt.Columns.Add("NomeEtiqueta", typeof(string));
                 dt.Columns.Add("ValorEtiqueta", typeof(string));
 
-                DataRow newRow = dt.NewRow();
-                newRow.Table.Rows.Add("Tag P", "TAG P");
+                dt.Rows.Add("Tag P", "TAG P");
 
-                DataRow newRow1 = dt.NewRow();
-                newRow1.Table.Rows.Add("Tag G", "TAG G");
+                dt.Rows.Add("Tag G", "TAG G");
 
-                DataRow newRow2 = dt.NewRow();
-                newRow2.Table.Rows.Add("Adesiva", "ADESIVA");
+                dt.Rows.Add("Adesiva", "ADESIVA");
 
-                GridViewComboBoxColumn col = (GridViewComboBoxColumn)this.grvEtiqueta.Columns[(int)Convert.ToInt16(enumGridEtiqueta.Tipo)];
+                GridViewComboBoxColumn col = (GridViewComboBoxColumn)this.grvEtiqueta.Columns[(int)enumGridEtiqueta.Tipo];
                 col.DataSource = dt;
                 col.ValueMember = "ValorEtiqueta";
                 col.DisplayMember = "NomeEtiqueta";
@@ -926,7 +912,6 @@ namespace DraraVik
 
                 if (rbtSim.Checked)
                 {
-                    usuario = new UsuarioBE();  
                     usuario = ValidaUsuarioDB();
 
                     if(usuario.DriveNaoInstalado)
@@ -1057,12 +1042,12 @@ namespace DraraVik
                 if (mConfig.UtilizarBD == "1")
                 {
                     if(ValidaVersao())
-                        sttVersao.Text = "Versão: " + Assembly.GetEntryAssembly().GetName().Version.Major.ToString();
+                        sttVersao.Text = "Versão: " + Assembly.GetEntryAssembly().GetName().Version.Major;
                     else
                         throw new BusinessException("Versão instalada neste computador não é a versão oficial do sistema.");
                 }
                 else
-                        sttVersao.Text = "Versão: " + Assembly.GetEntryAssembly().GetName().Version.Major.ToString();
+                        sttVersao.Text = "Versão: " + Assembly.GetEntryAssembly().GetName().Version.Major;
             }
             catch (Exception ex)
             {
@@ -1081,7 +1066,6 @@ namespace DraraVik
             {
                 if (mConfig.UtilizarBD == "1")
                 {
-                    usuario = new UsuarioBE();
                     usuario = ValidaUsuarioDB();
 
                     if (usuario.DhExclusao != null)
@@ -1120,7 +1104,7 @@ namespace DraraVik
                 OdbcCommand consulta = new OdbcCommand("CALL SP_BUSCARVERSAO(?)", conexao);
                 consulta.CommandType = CommandType.StoredProcedure;
                 consulta.CommandTimeout = 60;
-                consulta.Parameters.AddWithValue("@V_VERSAO", Convert.ToInt32(System.Reflection.Assembly.GetEntryAssembly().GetName().Version.Major));
+                consulta.Parameters.AddWithValue("@V_VERSAO", Assembly.GetEntryAssembly().GetName().Version.Major);
 
                 OdbcDataAdapter adaptador = new OdbcDataAdapter(consulta);
                 DataSet conjunto = new DataSet();
