@@ -43,64 +43,63 @@ namespace DraraVik.Class
                 // plus 1 = 3 rows, which prints 9 tags; Quantidade 9 gives exactly 3. Quantidade 0
                 // gives 0 rows. A non-numeric Quantidade throws from Convert.ToInt32 and is logged
                 // and rethrown by the catch below.
-                long n_LinhasZPL;
+                long n_LinhasDPL;
                 if (Convert.ToInt32(impressaoEtiqueta.Quantidade) % 3 == 0)
-                    n_LinhasZPL = (Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3);
+                    n_LinhasDPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3;
                 else
-                    n_LinhasZPL = (Convert.ToInt64(Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3) + 1);
+                    n_LinhasDPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3 + 1;
 
-                // The variable is named for ZPL but in this method it holds DPL commands.
-                StringBuilder sbZPL = new StringBuilder();
+                StringBuilder sbDPL = new StringBuilder();
 
                 // These header lines must come before the label fields; the line beginning with
                 // STX and L opens the label format, and everything after it up to E is part of
                 // that one format.
-                sbZPL.AppendLine(STX.ToString() + "f270" + CR.ToString());
-                sbZPL.AppendLine(STX.ToString() + "L" + CR.ToString());
+                sbDPL.AppendLine(STX + "f270" + CR);
+                sbDPL.AppendLine(STX + "L" + CR);
                 // TemperaturaDPL and VelocidadeDPL are appended as-is, so they must already be in
                 // the exact form the printer expects for its H and S commands.
-                sbZPL.AppendLine("H" + configPorta.TemperaturaDPL + CR.ToString());
-                sbZPL.AppendLine("S" + configPorta.VelocidadeDPL + CR.ToString());
-                sbZPL.AppendLine("D11" + CR.ToString());
-                sbZPL.AppendLine("PE" + CR.ToString());
-                sbZPL.AppendLine("z" + CR.ToString());
+                sbDPL.AppendLine("H" + configPorta.TemperaturaDPL + CR);
+                sbDPL.AppendLine("S" + configPorta.VelocidadeDPL + CR);
+                sbDPL.AppendLine("D11" + CR);
+                sbDPL.AppendLine("PE" + CR);
+                sbDPL.AppendLine("z" + CR);
                 // The three lines in each group differ only in the last three digits, which shift
                 // the field to the first, second or third column; keep the offsets of a group in
                 // step when moving a field.
-                sbZPL.AppendLine("192200201300028" + "lantetor" + CR.ToString());//Posição, tipo e nome da fonte
-                sbZPL.AppendLine("192200201300165" + "lantetor" + CR.ToString());//Posição, tipo e nome da fonte
-                sbZPL.AppendLine("192200201300305" + "lantetor" + CR.ToString());//Posição, tipo e nome da fonte
+                sbDPL.AppendLine("192200201300028" + "lantetor" + CR);//Posição, tipo e nome da fonte
+                sbDPL.AppendLine("192200201300165" + "lantetor" + CR);//Posição, tipo e nome da fonte
+                sbDPL.AppendLine("192200201300305" + "lantetor" + CR);//Posição, tipo e nome da fonte
 
                 // Underline printed under the logo text in each column.
-                sbZPL.AppendLine("192200201320020" + "_______" + CR.ToString());//Posição, tipo e nome da fonte
-                sbZPL.AppendLine("192200201320157" + "_______" + CR.ToString());//Posição, tipo e nome da fonte
-                sbZPL.AppendLine("192200201320297" + "_______" + CR.ToString());//Posição, tipo e nome da fonte
+                sbDPL.AppendLine("192200201320020" + "_______" + CR);//Posição, tipo e nome da fonte
+                sbDPL.AppendLine("192200201320157" + "_______" + CR);//Posição, tipo e nome da fonte
+                sbDPL.AppendLine("192200201320297" + "_______" + CR);//Posição, tipo e nome da fonte
 
-                sbZPL.AppendLine("191100101100012" + impressaoEtiqueta.AreaDepartamento + CR.ToString());
-                sbZPL.AppendLine("191100101100149" + impressaoEtiqueta.AreaDepartamento + CR.ToString());
-                sbZPL.AppendLine("191100101100289" + impressaoEtiqueta.AreaDepartamento + CR.ToString());
+                sbDPL.AppendLine("191100101100012" + impressaoEtiqueta.AreaDepartamento + CR);
+                sbDPL.AppendLine("191100101100149" + impressaoEtiqueta.AreaDepartamento + CR);
+                sbDPL.AppendLine("191100101100289" + impressaoEtiqueta.AreaDepartamento + CR);
 
-                sbZPL.AppendLine("191100101100082" + impressaoEtiqueta.Data + CR.ToString());
-                sbZPL.AppendLine("191100101100219" + impressaoEtiqueta.Data + CR.ToString());
-                sbZPL.AppendLine("191100101100359" + impressaoEtiqueta.Data + CR.ToString());
+                sbDPL.AppendLine("191100101100082" + impressaoEtiqueta.Data + CR);
+                sbDPL.AppendLine("191100101100219" + impressaoEtiqueta.Data + CR);
+                sbDPL.AppendLine("191100101100359" + impressaoEtiqueta.Data + CR);
 
-                sbZPL.AppendLine("191100101000012" + impressaoEtiqueta.Descricao + CR.ToString());
-                sbZPL.AppendLine("191100101000149" + impressaoEtiqueta.Descricao + CR.ToString());
-                sbZPL.AppendLine("191100101000289" + impressaoEtiqueta.Descricao + CR.ToString());
+                sbDPL.AppendLine("191100101000012" + impressaoEtiqueta.Descricao + CR);
+                sbDPL.AppendLine("191100101000149" + impressaoEtiqueta.Descricao + CR);
+                sbDPL.AppendLine("191100101000289" + impressaoEtiqueta.Descricao + CR);
 
                 // Barcode field, repeated per column; CodigoBarra is sent unchecked, so content
                 // the barcode type cannot encode is handled by the printer, not here.
-                sbZPL.AppendLine("1d7204000550015" + impressaoEtiqueta.CodigoBarra + CR.ToString());
-                sbZPL.AppendLine("1d7204000550152" + impressaoEtiqueta.CodigoBarra + CR.ToString());
-                sbZPL.AppendLine("1d7204000550292" + impressaoEtiqueta.CodigoBarra + CR.ToString());
+                sbDPL.AppendLine("1d7204000550015" + impressaoEtiqueta.CodigoBarra + CR);
+                sbDPL.AppendLine("1d7204000550152" + impressaoEtiqueta.CodigoBarra + CR);
+                sbDPL.AppendLine("1d7204000550292" + impressaoEtiqueta.CodigoBarra + CR);
 
-                sbZPL.AppendLine("122100000430015" + impressaoEtiqueta.CodigoProduto + CR.ToString());
-                sbZPL.AppendLine("122100000430152" + impressaoEtiqueta.CodigoProduto + CR.ToString());
-                sbZPL.AppendLine("122100000430292" + impressaoEtiqueta.CodigoProduto + CR.ToString());
+                sbDPL.AppendLine("122100000430015" + impressaoEtiqueta.CodigoProduto + CR);
+                sbDPL.AppendLine("122100000430152" + impressaoEtiqueta.CodigoProduto + CR);
+                sbDPL.AppendLine("122100000430292" + impressaoEtiqueta.CodigoProduto + CR);
 
-                sbZPL.AppendLine("291100101100120" + impressaoEtiqueta.Referencia + CR.ToString());
-                sbZPL.AppendLine("291100101100256" + impressaoEtiqueta.Referencia + CR.ToString());
-                sbZPL.AppendLine("291100101100396" + impressaoEtiqueta.Referencia + CR.ToString());
+                sbDPL.AppendLine("291100101100120" + impressaoEtiqueta.Referencia + CR);
+                sbDPL.AppendLine("291100101100256" + impressaoEtiqueta.Referencia + CR);
+                sbDPL.AppendLine("291100101100396" + impressaoEtiqueta.Referencia + CR);
 
                 //Verifica se está ativo o preco e se é diferente do valor padrão
                 if (impressaoEtiqueta.PrecoVenda != "")
@@ -114,19 +113,19 @@ namespace DraraVik.Class
                     {
                         // The original PrecoVenda text, with its comma, is what is printed, not
                         // the parsed decimal.
-                        sbZPL.AppendLine("122100000070015R$ " + impressaoEtiqueta.PrecoVenda + CR.ToString());
-                        sbZPL.AppendLine("122100000070152R$ " + impressaoEtiqueta.PrecoVenda + CR.ToString());
-                        sbZPL.AppendLine("122100000070292R$ " + impressaoEtiqueta.PrecoVenda + CR.ToString());
+                        sbDPL.AppendLine("122100000070015R$ " + impressaoEtiqueta.PrecoVenda + CR);
+                        sbDPL.AppendLine("122100000070152R$ " + impressaoEtiqueta.PrecoVenda + CR);
+                        sbDPL.AppendLine("122100000070292R$ " + impressaoEtiqueta.PrecoVenda + CR);
                     }
                 }
 
                 // Quantity command padded to four digits: 3 rows becomes Q0003. Counts above 9999
                 // print with more digits because the format does not truncate.
-                sbZPL.AppendLine("Q" + String.Format("{0:0000}", n_LinhasZPL) + CR.ToString());
+                sbDPL.AppendLine("Q" + String.Format("{0:0000}", n_LinhasDPL) + CR);
 
                 // E ends the format and starts printing; it is the last command, so no field may
                 // be added after it.
-                sbZPL.AppendLine("E");
+                sbDPL.AppendLine("E");
 
                 // Any TipoPorta other than exactly "SERIAL" (case-sensitive) goes to the Windows
                 // spooler by printer name.
@@ -163,12 +162,12 @@ namespace DraraVik.Class
 
                         // SerialPort.Write(string) encodes with the port's Encoding, ASCII by default,
                         // so accented characters in product fields are sent as '?'.
-                        sp.Write(sbZPL.ToString());
+                        sp.Write(sbDPL.ToString());
                         sp.Close();
                     }
                 }
                 else
-                    RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
+                    RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbDPL.ToString());
             }
             catch (Exception ex)
             {
@@ -193,29 +192,29 @@ namespace DraraVik.Class
                     impressaoEtiqueta.AreaDepartamento = impressaoEtiqueta.Area.Substring(0, 1) + "/" + impressaoEtiqueta.Departamento;
 
                 // Same round-up as the tag layout: Quantidade 10 gives 3 + 1 = 4 rows.
-                long n_LinhasZPL;
+                long n_LinhasDPL;
                 if (Convert.ToInt32(impressaoEtiqueta.Quantidade) % 3 == 0)
-                    n_LinhasZPL = (Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3);
+                    n_LinhasDPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3;
                 else
-                    n_LinhasZPL = (Convert.ToInt64(Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3) + 1);
+                    n_LinhasDPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3 + 1;
 
                 //ASCII STX
-                StringBuilder sbZPL = new StringBuilder();
-                sbZPL.AppendLine(STX.ToString() + "f270" + CR.ToString());
-                sbZPL.AppendLine(STX.ToString() + "L" + CR.ToString());//Indica início da formatação do layout de etiquetas
-                sbZPL.AppendLine("H" + configPorta.TemperaturaDPL + CR.ToString());//Define os ajustes de temperatura de impressão
-                sbZPL.AppendLine("S" + configPorta.VelocidadeDPL + CR.ToString());//Define os ajustes de velocidade de impressão
-                sbZPL.AppendLine("D11" + CR.ToString());//Set the density
-                sbZPL.AppendLine("PE" + CR.ToString());
-                sbZPL.AppendLine("z" + CR.ToString());
+                StringBuilder sbDPL = new StringBuilder();
+                sbDPL.AppendLine(STX + "f270" + CR);
+                sbDPL.AppendLine(STX + "L" + CR);//Indica início da formatação do layout de etiquetas
+                sbDPL.AppendLine("H" + configPorta.TemperaturaDPL + CR);//Define os ajustes de temperatura de impressão
+                sbDPL.AppendLine("S" + configPorta.VelocidadeDPL + CR);//Define os ajustes de velocidade de impressão
+                sbDPL.AppendLine("D11" + CR);//Set the density
+                sbDPL.AppendLine("PE" + CR);
+                sbDPL.AppendLine("z" + CR);
 
-                sbZPL.AppendLine("191100100640011" + impressaoEtiqueta.Data + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100100640136" + impressaoEtiqueta.Data + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100100640261" + impressaoEtiqueta.Data + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100100640011" + impressaoEtiqueta.Data + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100100640136" + impressaoEtiqueta.Data + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100100640261" + impressaoEtiqueta.Data + CR);//Posição e tipo da fonte x Texto
 
-                sbZPL.AppendLine("191100100570016" + impressaoEtiqueta.AreaDepartamento + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100100570141" + impressaoEtiqueta.AreaDepartamento + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100100570266" + impressaoEtiqueta.AreaDepartamento + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100100570016" + impressaoEtiqueta.AreaDepartamento + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100100570141" + impressaoEtiqueta.AreaDepartamento + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100100570266" + impressaoEtiqueta.AreaDepartamento + CR);//Posição e tipo da fonte x Texto
 
                 //Verifica se está ativo o preco e se é diferente do valor padrão
                 if (impressaoEtiqueta.PrecoVenda != "")
@@ -224,32 +223,32 @@ namespace DraraVik.Class
                     // that parses above zero.
                     if (Convert.ToDecimal(impressaoEtiqueta.PrecoVenda.Replace(",", ".")) > 0)
                     {
-                        sbZPL.AppendLine("131100000590051R$ " + impressaoEtiqueta.PrecoVenda + CR.ToString());//Posição e tipo da fonte x Texto
-                        sbZPL.AppendLine("131100000590176R$ " + impressaoEtiqueta.PrecoVenda + CR.ToString());//Posição e tipo da fonte x Texto
-                        sbZPL.AppendLine("131100000590301R$ " + impressaoEtiqueta.PrecoVenda + CR.ToString());//Posição e tipo da fonte x Texto
+                        sbDPL.AppendLine("131100000590051R$ " + impressaoEtiqueta.PrecoVenda + CR);//Posição e tipo da fonte x Texto
+                        sbDPL.AppendLine("131100000590176R$ " + impressaoEtiqueta.PrecoVenda + CR);//Posição e tipo da fonte x Texto
+                        sbDPL.AppendLine("131100000590301R$ " + impressaoEtiqueta.PrecoVenda + CR);//Posição e tipo da fonte x Texto
                     }
                 }
 
-                sbZPL.AppendLine("191100100500011" + impressaoEtiqueta.Descricao + CR.ToString());//Posição e tipo da fonte x Descrição
-                sbZPL.AppendLine("191100100500136" + impressaoEtiqueta.Descricao + CR.ToString());//Posição e tipo da fonte x Descrição
-                sbZPL.AppendLine("191100100500261" + impressaoEtiqueta.Descricao + CR.ToString());//Posição e tipo da fonte x Descrição
+                sbDPL.AppendLine("191100100500011" + impressaoEtiqueta.Descricao + CR);//Posição e tipo da fonte x Descrição
+                sbDPL.AppendLine("191100100500136" + impressaoEtiqueta.Descricao + CR);//Posição e tipo da fonte x Descrição
+                sbDPL.AppendLine("191100100500261" + impressaoEtiqueta.Descricao + CR);//Posição e tipo da fonte x Descrição
 
-                sbZPL.AppendLine("1d5203500150016" + impressaoEtiqueta.CodigoBarra + CR.ToString());//Posição e tipo da fonte x Código de Barra
-                sbZPL.AppendLine("1d5203500150141" + impressaoEtiqueta.CodigoBarra + CR.ToString());//Posição e tipo da fonte x Código de Barra
-                sbZPL.AppendLine("1d5203500150266" + impressaoEtiqueta.CodigoBarra + CR.ToString());//Posição e tipo da fonte x Código de Barra
+                sbDPL.AppendLine("1d5203500150016" + impressaoEtiqueta.CodigoBarra + CR);//Posição e tipo da fonte x Código de Barra
+                sbDPL.AppendLine("1d5203500150141" + impressaoEtiqueta.CodigoBarra + CR);//Posição e tipo da fonte x Código de Barra
+                sbDPL.AppendLine("1d5203500150266" + impressaoEtiqueta.CodigoBarra + CR);//Posição e tipo da fonte x Código de Barra
 
-                sbZPL.AppendLine("122100000050011" + impressaoEtiqueta.CodigoProduto + CR.ToString());//Posição e tipo da fonte x Código Produto
-                sbZPL.AppendLine("122100000050136" + impressaoEtiqueta.CodigoProduto + CR.ToString());//Posição e tipo da fonte x Código Produto
-                sbZPL.AppendLine("122100000050261" + impressaoEtiqueta.CodigoProduto + CR.ToString());//Posição e tipo da fonte x Código Produto
+                sbDPL.AppendLine("122100000050011" + impressaoEtiqueta.CodigoProduto + CR);//Posição e tipo da fonte x Código Produto
+                sbDPL.AppendLine("122100000050136" + impressaoEtiqueta.CodigoProduto + CR);//Posição e tipo da fonte x Código Produto
+                sbDPL.AppendLine("122100000050261" + impressaoEtiqueta.CodigoProduto + CR);//Posição e tipo da fonte x Código Produto
 
-                sbZPL.AppendLine("291100100550116" + impressaoEtiqueta.Referencia + CR.ToString());//Posição e tipo da fonte x Referência
-                sbZPL.AppendLine("291100100550241" + impressaoEtiqueta.Referencia + CR.ToString());//Posição e tipo da fonte x Referência
-                sbZPL.AppendLine("291100100550366" + impressaoEtiqueta.Referencia + CR.ToString());//Posição e tipo da fonte x Referência
+                sbDPL.AppendLine("291100100550116" + impressaoEtiqueta.Referencia + CR);//Posição e tipo da fonte x Referência
+                sbDPL.AppendLine("291100100550241" + impressaoEtiqueta.Referencia + CR);//Posição e tipo da fonte x Referência
+                sbDPL.AppendLine("291100100550366" + impressaoEtiqueta.Referencia + CR);//Posição e tipo da fonte x Referência
 
                 // Q with four-digit padding, e.g. 4 rows becomes Q0004.
-                sbZPL.AppendLine("Q" + String.Format("{0:0000}", n_LinhasZPL) + CR.ToString());//Número de cópias
+                sbDPL.AppendLine("Q" + String.Format("{0:0000}", n_LinhasDPL) + CR);//Número de cópias
 
-                sbZPL.AppendLine("E");
+                sbDPL.AppendLine("E");
 
                 if (configPorta.TipoPorta == "SERIAL")
                 {
@@ -276,12 +275,12 @@ namespace DraraVik.Class
                         sp.WriteTimeout = 3600;
                         sp.Open();
 
-                        sp.Write(sbZPL.ToString());
+                        sp.Write(sbDPL.ToString());
                         sp.Close();
                     }
                 }
                 else
-                    RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
+                    RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbDPL.ToString());
             }
             catch (Exception ex)
             {
@@ -311,74 +310,74 @@ namespace DraraVik.Class
 
                 // Rows for two-across printing, rounded up: Quantidade 5 gives 5 / 2 = 2 plus 1 =
                 // 3 rows, which prints 6 tags.
-                long n_LinhasZPL;
+                long n_LinhasDPL;
                 if ((Convert.ToInt32(impressaoEtiqueta.Quantidade) % 2) == 0)
-                    n_LinhasZPL = (Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2);
+                    n_LinhasDPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2;
                 else
-                    n_LinhasZPL = (Convert.ToInt64(Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2) + 1);
+                    n_LinhasDPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2 + 1;
 
                 //ASCII STX
-                StringBuilder sbZPL = new StringBuilder();
-                sbZPL.AppendLine(STX.ToString() + "f270" + CR.ToString());
-                sbZPL.AppendLine(STX.ToString() + "L" + CR.ToString());//Indica início da formatação do layout de etiquetas
-                sbZPL.AppendLine("H" + configPorta.TemperaturaDPL + CR.ToString());//Define os ajustes de temperatura de impressão
-                sbZPL.AppendLine("S" + configPorta.VelocidadeDPL + CR.ToString());//Define os ajustes de velocidade de impressão
-                sbZPL.AppendLine("D11" + CR.ToString());//Set the density
-                sbZPL.AppendLine("PE" + CR.ToString());
-                sbZPL.AppendLine("z" + CR.ToString());
+                StringBuilder sbDPL = new StringBuilder();
+                sbDPL.AppendLine(STX + "f270" + CR);
+                sbDPL.AppendLine(STX + "L" + CR);//Indica início da formatação do layout de etiquetas
+                sbDPL.AppendLine("H" + configPorta.TemperaturaDPL + CR);//Define os ajustes de temperatura de impressão
+                sbDPL.AppendLine("S" + configPorta.VelocidadeDPL + CR);//Define os ajustes de velocidade de impressão
+                sbDPL.AppendLine("D11" + CR);//Set the density
+                sbDPL.AppendLine("PE" + CR);
+                sbDPL.AppendLine("z" + CR);
 
                 //Logotipo
-                sbZPL.AppendLine("192200201970068" + "lantetor" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                sbDPL.AppendLine("192200201970068" + "lantetor" + CR);//Posição, tipo da fonte e nome da fonte
                 // Second-column copy of the logo line; the two-across offsets differ from the
                 // three-across ones.
-                sbZPL.AppendLine("192200201970281" + "lantetor" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                sbDPL.AppendLine("192200201970281" + "lantetor" + CR);//Posição, tipo da fonte e nome da fonte
 
                 //Linha sob o logotipo
-                sbZPL.AppendLine("192200201990060" + "_______" + CR.ToString());//Posição, tipo da fonte e nome da fonte
-                sbZPL.AppendLine("192200201990273" + "_______" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                sbDPL.AppendLine("192200201990060" + "_______" + CR);//Posição, tipo da fonte e nome da fonte
+                sbDPL.AppendLine("192200201990273" + "_______" + CR);//Posição, tipo da fonte e nome da fonte
 
                 //Familia
-                sbZPL.AppendLine("191100101780013" + impressaoEtiqueta.Familia + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101780013" + impressaoEtiqueta.Familia + CR);//Posição e tipo da fonte x Texto
                 // Familia is printed without a null or empty check.
-                sbZPL.AppendLine("191100101780226" + impressaoEtiqueta.Familia + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101780226" + impressaoEtiqueta.Familia + CR);//Posição e tipo da fonte x Texto
 
                 //Coordenado
                 if (impressaoEtiqueta.Coordenado != string.Empty)
                 {
                     // Graphic drawn to the left of the Coordenado text in the first column; its
                     // partner for the second column follows the text line.
-                    sbZPL.AppendLine("1X1100001700002P00100010178000501700009" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                    sbDPL.AppendLine("1X1100001700002P00100010178000501700009" + CR);//Posição, tipo da fonte e nome da fonte
 
                     // Accents are stripped from Coordenado only; every other field is sent with
                     // its accents.
-                    sbZPL.AppendLine("191100101680013" + RemoverAcentos(impressaoEtiqueta.Coordenado) + CR.ToString());//Posição e tipo da fonte x Texto
-                    sbZPL.AppendLine("1X1100001700215P00100010178021801700222" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                    sbDPL.AppendLine("191100101680013" + RemoverAcentos(impressaoEtiqueta.Coordenado) + CR);//Posição e tipo da fonte x Texto
+                    sbDPL.AppendLine("1X1100001700215P00100010178021801700222" + CR);//Posição, tipo da fonte e nome da fonte
 
-                    sbZPL.AppendLine("191100101680226" + RemoverAcentos(impressaoEtiqueta.Coordenado) + CR.ToString());//Posição e tipo da fonte x Texto
+                    sbDPL.AppendLine("191100101680226" + RemoverAcentos(impressaoEtiqueta.Coordenado) + CR);//Posição e tipo da fonte x Texto
                 }
 
                 //Campanha
                 if (impressaoEtiqueta.Campanha != string.Empty)
                 {
                     // Graphic marking the Campanha line in the first column.
-                    sbZPL.AppendLine("1X1100001600002P0010001016600020166000801600008" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                    sbDPL.AppendLine("1X1100001600002P0010001016600020166000801600008" + CR);//Posição, tipo da fonte e nome da fonte
 
-                    sbZPL.AppendLine("191100101580013" + impressaoEtiqueta.Campanha + CR.ToString());//Posição e tipo da fonte x Texto
-                    sbZPL.AppendLine("1X1100001600215P0010001016602150166022101600221" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                    sbDPL.AppendLine("191100101580013" + impressaoEtiqueta.Campanha + CR);//Posição e tipo da fonte x Texto
+                    sbDPL.AppendLine("1X1100001600215P0010001016602150166022101600221" + CR);//Posição, tipo da fonte e nome da fonte
 
-                    sbZPL.AppendLine("191100101580226" + impressaoEtiqueta.Campanha + CR.ToString());//Posição e tipo da fonte x Texto
+                    sbDPL.AppendLine("191100101580226" + impressaoEtiqueta.Campanha + CR);//Posição e tipo da fonte x Texto
                 }
 
                 //Tema
                 if (impressaoEtiqueta.Tema != string.Empty)
                 {
                     // Graphic marking the Tema line in the first column.
-                    sbZPL.AppendLine("1X1100001530005C00100010003" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                    sbDPL.AppendLine("1X1100001530005C00100010003" + CR);//Posição, tipo da fonte e nome da fonte
 
-                    sbZPL.AppendLine("191100101480013" + impressaoEtiqueta.Tema + CR.ToString());//Posição e tipo da fonte x Texto
-                    sbZPL.AppendLine("1X1100001530218C00100010003" + CR.ToString());//Posição, tipo da fonte e nome da fonte
+                    sbDPL.AppendLine("191100101480013" + impressaoEtiqueta.Tema + CR);//Posição e tipo da fonte x Texto
+                    sbDPL.AppendLine("1X1100001530218C00100010003" + CR);//Posição, tipo da fonte e nome da fonte
 
-                    sbZPL.AppendLine("191100101480226" + impressaoEtiqueta.Tema + CR.ToString());//Posição e tipo da fonte x Texto
+                    sbDPL.AppendLine("191100101480226" + impressaoEtiqueta.Tema + CR);//Posição e tipo da fonte x Texto
                 }
 
                 //Area de Exposicao
@@ -386,29 +385,29 @@ namespace DraraVik.Class
                 {
                     // Unlike Coordenado, Campanha and Tema, which are compared only to the empty
                     // string, this block also skips a null value.
-                    sbZPL.AppendLine("191100101380013" + impressaoEtiqueta.DescricaoAreaExposicao + CR.ToString());
-                    sbZPL.AppendLine("191100101380226" + impressaoEtiqueta.DescricaoAreaExposicao + CR.ToString());
+                    sbDPL.AppendLine("191100101380013" + impressaoEtiqueta.DescricaoAreaExposicao + CR);
+                    sbDPL.AppendLine("191100101380226" + impressaoEtiqueta.DescricaoAreaExposicao + CR);
                 }
 
-                sbZPL.AppendLine("191100101780141" + impressaoEtiqueta.AreaDepartamento + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100101780354" + impressaoEtiqueta.AreaDepartamento + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101780141" + impressaoEtiqueta.AreaDepartamento + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101780354" + impressaoEtiqueta.AreaDepartamento + CR);//Posição e tipo da fonte x Texto
 
-                sbZPL.AppendLine("191100101680141" + impressaoEtiqueta.Data + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100101680354" + impressaoEtiqueta.Data + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101680141" + impressaoEtiqueta.Data + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101680354" + impressaoEtiqueta.Data + CR);//Posição e tipo da fonte x Texto
 
-                sbZPL.AppendLine("191100101160003" + impressaoEtiqueta.Referencia + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100101160216" + impressaoEtiqueta.Referencia + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101160003" + impressaoEtiqueta.Referencia + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101160216" + impressaoEtiqueta.Referencia + CR);//Posição e tipo da fonte x Texto
 
-                sbZPL.AppendLine("191100101080081" + impressaoEtiqueta.Descricao + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("191100101080294" + impressaoEtiqueta.Descricao + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101080081" + impressaoEtiqueta.Descricao + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("191100101080294" + impressaoEtiqueta.Descricao + CR);//Posição e tipo da fonte x Texto
 
-                sbZPL.AppendLine("1d7204001180081" + impressaoEtiqueta.CodigoBarra + CR.ToString());//Posição e tipo da fonte x Código de Barra
-                sbZPL.AppendLine("1d7204001180294" + impressaoEtiqueta.CodigoBarra + CR.ToString());//Posição e tipo da fonte x Código de Barra
+                sbDPL.AppendLine("1d7204001180081" + impressaoEtiqueta.CodigoBarra + CR);//Posição e tipo da fonte x Código de Barra
+                sbDPL.AppendLine("1d7204001180294" + impressaoEtiqueta.CodigoBarra + CR);//Posição e tipo da fonte x Código de Barra
 
-                sbZPL.AppendLine("122100000980081" + impressaoEtiqueta.CodigoProduto + CR.ToString());//Posição e tipo da fonte x Texto
-                sbZPL.AppendLine("122100000980294" + impressaoEtiqueta.CodigoProduto + CR.ToString());//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("122100000980081" + impressaoEtiqueta.CodigoProduto + CR);//Posição e tipo da fonte x Texto
+                sbDPL.AppendLine("122100000980294" + impressaoEtiqueta.CodigoProduto + CR);//Posição e tipo da fonte x Texto
                 // Dashed line across the label above the price area.
-                sbZPL.AppendLine("192200000980000" + "_ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _" + CR.ToString());
+                sbDPL.AppendLine("192200000980000" + "_ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _ _" + CR);
                 //Verifica se está ativo o preco e se é diferente do valor padrão
                 if (impressaoEtiqueta.PrecoVenda != "")
                 {
@@ -417,18 +416,18 @@ namespace DraraVik.Class
                     {
                         // In this layout "R$" and the price are separate fields so the price can
                         // use a larger font.
-                        sbZPL.AppendLine("190000400750030" + "R$ " + CR.ToString());//Posição e tipo da fonte x Texto
-                        sbZPL.AppendLine("190000400750240" + "R$ " + CR.ToString());//Posição e tipo da fonte x Texto
-                        sbZPL.AppendLine("160100000600056" + impressaoEtiqueta.PrecoVenda + CR.ToString());//Posição e tipo da fonte x Preço
-                        sbZPL.AppendLine("160100000600269" + impressaoEtiqueta.PrecoVenda + CR.ToString());//Posição e tipo da fonte x Preço
+                        sbDPL.AppendLine("190000400750030" + "R$ " + CR);//Posição e tipo da fonte x Texto
+                        sbDPL.AppendLine("190000400750240" + "R$ " + CR);//Posição e tipo da fonte x Texto
+                        sbDPL.AppendLine("160100000600056" + impressaoEtiqueta.PrecoVenda + CR);//Posição e tipo da fonte x Preço
+                        sbDPL.AppendLine("160100000600269" + impressaoEtiqueta.PrecoVenda + CR);//Posição e tipo da fonte x Preço
                     }
                 }
 
                 //FIM
-                sbZPL.AppendLine("Q" + String.Format("{0:0000}", n_LinhasZPL) + CR.ToString());//Número de cópias
+                sbDPL.AppendLine("Q" + String.Format("{0:0000}", n_LinhasDPL) + CR);//Número de cópias
 
                 // E ends the format and starts printing.
-                sbZPL.AppendLine("E");
+                sbDPL.AppendLine("E");
 
                 // Same transport choice as the other methods: exactly "SERIAL" means serial port,
                 // anything else means the spooler.
@@ -457,12 +456,12 @@ namespace DraraVik.Class
                         sp.WriteTimeout = 3600;
                         sp.Open();
 
-                        sp.Write(sbZPL.ToString());
+                        sp.Write(sbDPL.ToString());
                         sp.Close();
                     }
                 }
                 else
-                    RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbZPL.ToString());
+                    RawPrinterHelper.SendStringToPrinter(configPorta.NomeImpressora, sbDPL.ToString());
             }
             catch (Exception ex)
             {
@@ -485,9 +484,9 @@ namespace DraraVik.Class
 
                 long n_LinhasZPL;
                 if (Convert.ToInt32(impressaoEtiqueta.Quantidade) % 3 == 0)
-                    n_LinhasZPL = (Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3);
+                    n_LinhasZPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3;
                 else
-                    n_LinhasZPL = (Convert.ToInt64(Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3) + 1);
+                    n_LinhasZPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3 + 1;
 
                 //StringBuilder que contém a sintaxe ZPL
                 StringBuilder sbZPL = new StringBuilder();
@@ -612,9 +611,9 @@ namespace DraraVik.Class
                 // Same three-across round-up: Quantidade 4 gives 1 + 1 = 2 rows.
                 long n_LinhasZPL;
                 if (Convert.ToInt32(impressaoEtiqueta.Quantidade) % 3 == 0)
-                    n_LinhasZPL = (Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3);
+                    n_LinhasZPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3;
                 else
-                    n_LinhasZPL = (Convert.ToInt64(Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3) + 1);
+                    n_LinhasZPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 3 + 1;
 
                 //StringBuilder que contém a sintaxe ZPL
                 StringBuilder sbZPL = new StringBuilder();
@@ -732,9 +731,9 @@ namespace DraraVik.Class
                 // Two-across round-up: Quantidade 5 gives 3 rows.
                 long n_LinhasZPL;
                 if ((Convert.ToInt32(impressaoEtiqueta.Quantidade) % 2) == 0)
-                    n_LinhasZPL = (Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2);
+                    n_LinhasZPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2;
                 else
-                    n_LinhasZPL = (Convert.ToInt64(Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2) + 1);
+                    n_LinhasZPL = Convert.ToInt32(impressaoEtiqueta.Quantidade) / 2 + 1;
 
                 //StringBuilder que contém a sintaxe ZPL
                 StringBuilder sbZPL = new StringBuilder();
@@ -843,13 +842,13 @@ namespace DraraVik.Class
 
                             // The whole part is right-aligned in a 150-dot block so the comma at x
                             // 245 stays in place whatever the number of digits.
-                            sbZPL.AppendLine("^FO115,268^FB150,1,0,R,0^AGN,60,40^FD" + lista[0].ToString() + "^FS");
+                            sbZPL.AppendLine("^FO115,268^FB150,1,0,R,0^AGN,60,40^FD" + lista[0] + "^FS");
                             sbZPL.AppendLine("^FO245,268^AGN,60,10^FD,^FS");
-                            sbZPL.AppendLine("^FO274,268^AGN,60,10^FD" + lista[1].ToString() + "^FS");
+                            sbZPL.AppendLine("^FO274,268^AGN,60,10^FD" + lista[1] + "^FS");
 
-                            sbZPL.AppendLine("^FO525,268^FB150,1,0,R,0^AGN,60,40^FD" + lista[0].ToString() + "^FS");
+                            sbZPL.AppendLine("^FO525,268^FB150,1,0,R,0^AGN,60,40^FD" + lista[0] + "^FS");
                             sbZPL.AppendLine("^FO655,268^AGN,60,10^FD,^FS");
-                            sbZPL.AppendLine("^FO684,268^AGN,60,10^FD" + lista[1].ToString() + "^FS");
+                            sbZPL.AppendLine("^FO684,268^AGN,60,10^FD" + lista[1] + "^FS");
                         }
                     }
 
@@ -966,13 +965,13 @@ namespace DraraVik.Class
                     strconexao = "Driver={" + strDriver + "};" + ConfigurationManager.ConnectionStrings["EtiquetaDesenvolvimento"].ConnectionString;
 
                 // The using block closes the connection also when ExecuteNonQuery throws.
-                using (OdbcConnection strcon = new OdbcConnection(strconexao))
+                using (OdbcConnection conexao = new OdbcConnection(strconexao))
                 {
-                    strcon.Open();
+                    conexao.Open();
 
                     // ODBC uses positional ? markers, so parameters bind in the order they are added
                     // below and their names are ignored; keep that order matched to the procedure.
-                    OdbcCommand auxCmd = new OdbcCommand("CALL SP_MARCARETIQUETAIMPRESSA_B(?,?,?)", strcon);
+                    OdbcCommand auxCmd = new OdbcCommand("CALL SP_MARCARETIQUETAIMPRESSA_B(?,?,?)", conexao);
                     auxCmd.CommandType = CommandType.StoredProcedure;
                     // CommandTimeout is in seconds.
                     auxCmd.CommandTimeout = 60;
@@ -983,7 +982,7 @@ namespace DraraVik.Class
 
                     auxCmd.ExecuteNonQuery();
 
-                    strcon.Close();
+                    conexao.Close();
                     auxCmd.Dispose();
                 }
             }
